@@ -22,5 +22,11 @@ namespace DraraTor.WinLube.CleanRAMService
             Assert.Equal("WLCleanRAM", oService.ServiceName);
             Assert.Equal(ServiceStartMode.Automatic, oService.StartType);
         }
+
+        [Fact]
+        public void UninstallRuns()
+        {
+            new CleanRAMInstaller().Uninstall(null);
+        }
     }
 }
