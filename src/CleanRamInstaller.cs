@@ -35,6 +35,7 @@ namespace DraraTor.WinLube.CleanRAMService
             Microsoft.Win32.RegistryKey oRegistryKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\WLCleanRAM\Parameters");  
             oRegistryKey.SetValue("SizeLimit", 0, Microsoft.Win32.RegistryValueKind.DWord);
             oRegistryKey.SetValue("TimeInterval", 0, Microsoft.Win32.RegistryValueKind.DWord);
+            oRegistryKey.Close();
         }
     }
 }
