@@ -15,6 +15,7 @@ namespace DraraTor.WinLube.CleanRAMService
 
             CleanRAMInstaller oInstaller = new CleanRAMInstaller();
             oInstaller.Install(new Hashtable());
+            oKey = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\WLCleanRAM\Parameters");
 
             Assert.Equal(0, oKey.GetValue("SizeLimit"));
             Assert.Equal(0, oKey.GetValue("TimeInterval"));
